@@ -41,10 +41,8 @@ namespace DALMELIO.Model.MDSDK
             }
             set
             {
-                // Writes are skipped when the value is unchanged, and also while the cached count
-                // is still 0. This means ScreenCount must be read at least once before a write can
-                // take effect.
-                if (_screenCount == value || _screenCount == 0) return;
+                // Writes are skipped when the value equals the cached count.
+                if (_screenCount == value) return;
                 _screenCount = value;
                 SetSplitScreenCount();
             }
@@ -52,9 +50,9 @@ namespace DALMELIO.Model.MDSDK
 
         public int TotleCount
         {
-            // Each read rebuilds the screen list. Screen objects handed out earlier are no longer
-            // in the list, so state set on them is not updated later.
-            get { InitTotalCount(); return _totleCount; }
+            // The screen list is built once, so TotleCount, CreateVideoScreen and
+            // GetVideoScreenInfo share the screens already handed out.
+            get { if (_videoScreenList.Count == 0) InitTotalCount(); return _totleCount; }
         }
 
         private void InitTotalCount()
