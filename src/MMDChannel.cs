@@ -63,8 +63,7 @@ namespace DALMELIO.Model.MDSDK
                 var maxCellCnt = _tvWallControl.GetScreenMaxCells(ChannelID);
                 for (int i = 0; i < maxCellCnt; i++)
                 {
-                    MIVideoScreen videoScreenTemp = new MVideoScreen(ChannelID, i, _tvWallControl);
-                    _videoScreenList.Add(videoScreenTemp);
+                    _videoScreenList.Add(new MVideoScreen(ChannelID, i, _tvWallControl));
                 }
                 _totleCount = maxCellCnt;
             }
@@ -92,11 +91,9 @@ namespace DALMELIO.Model.MDSDK
 
         public void GetVideoScreenInfo()
         {
-            var channelList = new List<int>();
-            channelList.Add(ChannelID);
             try
             {
-                var screenObjList = _tvWallControl.GetScreenObjectDataList(channelList.ToArray());
+                var screenObjList = _tvWallControl.GetScreenObjectDataList(new[] { ChannelID });
                 if (screenObjList != null && screenObjList.Length != 0)
                 {
                         // Only the first returned entry is used, since the query asked for this

@@ -52,8 +52,7 @@ namespace DALMELIO.Model.MDSDK
         public MIMDChannel CreateMDChannel(int channelID)
         {
             CreateMultiControl();
-            MIMDChannel mdChannelTemp = new MMDChannel(channelID, _tvWallControl);
-            return mdChannelTemp;
+            return new MMDChannel(channelID, _tvWallControl);
         }
 
         private void CreateMultiControl()
@@ -67,16 +66,14 @@ namespace DALMELIO.Model.MDSDK
         private int GetChannelCount()
         {
             CreateMultiControl();
-            int channelCount;
             try
             {
-                channelCount = _tvWallControl.GetDecoderScreenCount();
+                return _tvWallControl.GetDecoderScreenCount();
             }
             catch (System.Exception)
             {
-                channelCount = -1;
+                return -1;
             }
-            return channelCount;
         }
 
         private List<MIMDChannel> GetAllMDChannel()
@@ -88,8 +85,7 @@ namespace DALMELIO.Model.MDSDK
             {
                 // This uses the stored wall control without creating it, so it is null unless a
                 // count query or connect has already run.
-                MIMDChannel mdChannelTemp = new MMDChannel(i, _tvWallControl);
-                mdChannels.Add(mdChannelTemp);
+                mdChannels.Add(new MMDChannel(i, _tvWallControl));
             }
             return mdChannels;
         }

@@ -124,9 +124,7 @@ namespace DALMELIO.Model.MDSDK
             // The offset is taken from BeginPlayTime. For example, begin 10:00:00 and target
             // 10:00:05.250 give 5250 ms. A target before the begin time gives a negative value.
             // The int cast limits offsets to about 24.8 days.
-            var timeTemp = _currentPlayTime - BeginPlayTime;
-            var sec = (int)timeTemp.TotalMilliseconds;
-            _videoCell.Play_SetTime = sec;
+            _videoCell.Play_SetTime = (int)(_currentPlayTime - BeginPlayTime).TotalMilliseconds;
             PlaybackControl(VideoCell.VideoOperType.SetTime);
         }
 
@@ -136,8 +134,7 @@ namespace DALMELIO.Model.MDSDK
 
             // This assumes the GetTime command has already refreshed Postime on the shared screen
             // info. Postime is treated as milliseconds from BeginPlayTime.
-            var sec = _screenInfo.Postime;
-            _currentPlayTime = BeginPlayTime.AddMilliseconds(sec);
+            _currentPlayTime = BeginPlayTime.AddMilliseconds(_screenInfo.Postime);
         }
 
         /// <summary>

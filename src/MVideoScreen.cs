@@ -77,8 +77,7 @@ namespace DALMELIO.Model.MDSDK
                 IsOpenWin = true;
                 // A new control is made on every open. Older controls still point at the same
                 // cell.
-                MRealTimeControl rtspDecoderControlTemp = new MRealTimeControl(_videoCell,_tvWallControl);
-                return rtspDecoderControlTemp;
+                return new MRealTimeControl(_videoCell,_tvWallControl);
             }
             catch (Exception exception)
             {
