@@ -134,10 +134,10 @@ namespace DALMELIO.Model.MDSDK
          /// </summary>
          public bool CloseAllScreen()
         {
-            var screenInfo = new Screen();
-            screenInfo.ScreenIndex = ChannelID;
-            screenInfo.OperType = Screen.ScreenOperType.Clear;
-            _tvWallControl.ExecuteScreenCmd(screenInfo);
+            var screen = new Screen();
+            screen.ScreenIndex = ChannelID;
+            screen.OperType = Screen.ScreenOperType.Clear;
+            _tvWallControl.ExecuteScreenCmd(screen);
             return true;
         }
 
@@ -155,12 +155,12 @@ namespace DALMELIO.Model.MDSDK
 
         protected void SetSplitScreenCount()
         {
-            var screenTemp = new Screen();
-            screenTemp.ScreenIndex = ChannelID;
-            screenTemp.CellCount = _screenCount;
+            var screen = new Screen();
+            screen.ScreenIndex = ChannelID;
+            screen.CellCount = _screenCount;
             // The Init command re-splits the channel into the given number of cells.
-            screenTemp.OperType = Screen.ScreenOperType.Init;
-            _tvWallControl.ExecuteScreenCmd(screenTemp);            
+            screen.OperType = Screen.ScreenOperType.Init;
+            _tvWallControl.ExecuteScreenCmd(screen);            
         }
 	}
 }

@@ -27,10 +27,10 @@ namespace DALMELIO.Model.MDSDK
             _tvWallControl = tvWallControl;
             // The child controls are built from the same cell and wall control, so they act on the
             // same decoder cell as this object.
-            InitControlS();
+            InitControls();
         }
 
-        private void InitControlS()
+        private void InitControls()
         {
             VideoEffectCtrl = new MVideoEffectControl(_videoCell,_tvWallControl);
             TimePlayCtrl = new MTimePlayControl(_videoCell, _screenInfo,_tvWallControl);
@@ -83,7 +83,7 @@ namespace DALMELIO.Model.MDSDK
         }
 
         /// <summary>
-        /// The cast assumes TimePlayCtrl is still the MTimePlayControl built in InitControlS;
+        /// The cast assumes TimePlayCtrl is still the MTimePlayControl built in InitControls;
         /// assigning another implementation makes this throw.
         /// </summary>
         internal void SetPlaybacked(PlaybackTypes playbackType)

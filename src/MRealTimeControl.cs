@@ -22,10 +22,10 @@ namespace DALMELIO.Model.MDSDK
         {
             _videoCell = videoCell;
             _tvWallControl = tvWallControl;
-            InitControlS();
+            InitControls();
         }
 
-        private void InitControlS()
+        private void InitControls()
         {
             // Only the picture control is created. The other control properties stay null until a
             // caller assigns them.

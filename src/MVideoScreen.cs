@@ -127,17 +127,17 @@ namespace DALMELIO.Model.MDSDK
             {
                 _tvWallControl.ExecuteVideoCellCmd(_videoCell);
                 IsOpenWin = true;
-                MPlaybackControl playbackControlTemp = new MPlaybackControl(_videoCell, ScreenInfo,_tvWallControl);
+                MPlaybackControl playbackControl = new MPlaybackControl(_videoCell, ScreenInfo,_tvWallControl);
                 // SetPlaybacked also sets IsPlay, so a Play command is sent right after the
                 // VodFile command.
-                playbackControlTemp.SetPlaybacked(PlaybackTypes.Server);
+                playbackControl.SetPlaybacked(PlaybackTypes.Server);
                 // The begin time must be set here because seeks and position reads are measured
                 // from it. The control is returned without it only if this step is removed.
-                playbackControlTemp.TimePlayCtrl.BeginPlayTime = serverRecordInfo.BeginPlayTime;
-                playbackControlTemp.TimePlayCtrl.EndPlayTime = serverRecordInfo.EndPlayTime;
-                ((MIRecordBaseInfo)playbackControlTemp.TimePlayCtrl).BeginDateTime = serverRecordInfo.BeginDateTime;
-                ((MIRecordBaseInfo)playbackControlTemp.TimePlayCtrl).EndDateTime = serverRecordInfo.EndDateTime;
-                return playbackControlTemp;
+                playbackControl.TimePlayCtrl.BeginPlayTime = serverRecordInfo.BeginPlayTime;
+                playbackControl.TimePlayCtrl.EndPlayTime = serverRecordInfo.EndPlayTime;
+                ((MIRecordBaseInfo)playbackControl.TimePlayCtrl).BeginDateTime = serverRecordInfo.BeginDateTime;
+                ((MIRecordBaseInfo)playbackControl.TimePlayCtrl).EndDateTime = serverRecordInfo.EndDateTime;
+                return playbackControl;
             }
             catch (Exception exception)
             {
