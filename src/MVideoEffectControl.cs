@@ -26,16 +26,12 @@ namespace DALMELIO.Model.MDSDK
             _videoCell = videoCell;
             _tvWallControl = tvWallControl;
 
-            // Each default is assigned twice with the same values, so removing either pair alone
-            // changes nothing.
             _effectDefault = 127;
             _effectMax = 255;
             _bright = 127;
             _constrast = 127;
             _saturation = 127;
             _hue = 127;
-            _effectMax = 255;
-            _effectDefault = 127;
             _isFrontEnd = false;
         }
 
